@@ -1,0 +1,5 @@
+/// <summary>
+/// File list window, kept by the exporter.
+/// </summary>
+public sealed class FileListForm : System.Windows.Forms.Form {
+}
