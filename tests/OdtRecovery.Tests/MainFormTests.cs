@@ -23,6 +23,9 @@ public sealed class MainFormTests {
 	/// </summary>
 	private static readonly string contentName = StringTable.Get(160369311);
 
+	/// <summary>
+	/// The start: a document runs through the worker to the end, and the window and its saves are enabled again.
+	/// </summary>
 	[Fact]
 	public void OpenRunsTheWorkerToTheEndAndEnablesTheSaves() {
 		using (MainForm form = new MainForm()) {
@@ -37,9 +40,12 @@ public sealed class MainFormTests {
 		}
 	}
 
+	/// <summary>
+	/// Every entry is extracted, a repeated name with its last data, and a cut-off entry with the bytes before the cut.
+	/// </summary>
 	[Fact]
-	public void OpenExtractsEveryEntryAndKeepsTheBytesBeforeACut() {
-		byte[] archive = this.MakeArchive(new string[] { contentName, "first.bin", "cut.bin" }, new string[] { "<a/>", "whole entry", "0123456789abcdefghij" });
+	public void OpenExtractsEveryEntryKeepingTheLastOfARepeatedNameAndTheBytesBeforeACut() {
+		byte[] archive = this.MakeArchive(new string[] { contentName, "first.bin", "first.bin", "cut.bin" }, new string[] { "<a/>", "earlier entry", "whole entry", "0123456789abcdefghij" });
 		int cut = this.IndexOf(archive, "0123456789abcdefghij") + 10;
 		Array.Resize(ref archive, cut);
 		using (MainForm form = new MainForm()) {
@@ -51,6 +57,9 @@ public sealed class MainFormTests {
 		Assert.Equal("0123456789", File.ReadAllText(Path.Combine(odtDirectory, "cut.bin")));
 	}
 
+	/// <summary>
+	/// An entry that climbs out of the extraction folder is skipped, and the other entries are still written.
+	/// </summary>
 	[Fact]
 	public void OpenSkipsAnEntryThatClimbsOutOfTheExtractionFolder() {
 		string outside = Path.Combine(Application.StartupPath, "x");
