@@ -30,7 +30,6 @@ public sealed class ZipArchive {
 	/// the bytes read so far and loading stops.
 	/// </summary>
 	public void Load() {
-		this.entries.Clear();
 		ZipInputStream zipStream = new ZipInputStream(new FileStream(this.path, FileMode.Open, FileAccess.Read));
 		try {
 			ZipEntry entry = null;
