@@ -191,7 +191,9 @@ public sealed class DocumentExporter {
 			string firstPartPath = null;
 			string secondPartPath = null;
 			this.sourcePath = path;
-			// initialize stats
+			// initialize stats, and drop the previous document's content so that a failed
+			// conversion does not show it again
+			this.recoveredContent = string.Empty;
 			this.recoveredImages = 0;
 			this.indexCount = 1;
 			this.pictureCount = 0;
@@ -644,10 +646,16 @@ public sealed class DocumentExporter {
 		// A trailing separator is added to the base path so that a sibling folder sharing the
 		// prefix does not pass. For example, with base C:\app\odt, the path C:\app\odt2\x does not
 		// start with C:\app\odt\ and is rejected. The comparison ignores case, as Windows paths
-		// do.
-		string basePath = System.IO.Path.GetFullPath(baseDirectory).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
-		string fullPath = System.IO.Path.GetFullPath(path);
-		return fullPath.StartsWith(basePath, System.StringComparison.OrdinalIgnoreCase);
+		// do. A path that cannot be resolved, such as an external link, is not inside.
+		bool within = false;
+		try {
+			string basePath = System.IO.Path.GetFullPath(baseDirectory).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+			string fullPath = System.IO.Path.GetFullPath(path);
+			within = fullPath.StartsWith(basePath, System.StringComparison.OrdinalIgnoreCase);
+		} catch {
+			within = false;
+		}
+		return within;
 	}
 
 	/// <summary>
@@ -702,12 +710,13 @@ public sealed class DocumentExporter {
 	/// </summary>
 	/// <param name="manifestPath">Manifest path.</param>
 	private void CheckFiles(string manifestPath) {
+		XmlTextReader reader = null;
 		try {                
 			bool found = false;
 			System.Collections.ArrayList styleFiles = new System.Collections.ArrayList();
 			System.Collections.ArrayList imageFiles = new System.Collections.ArrayList();
 			System.Collections.ArrayList folders = new System.Collections.ArrayList();
-			XmlTextReader reader = new XmlTextReader(manifestPath);
+			reader = new XmlTextReader(manifestPath);
 			reader.XmlResolver = null;
 			System.IO.DirectoryInfo odtDirectoryInfo = new System.IO.DirectoryInfo(this.odtDirectory);
 			System.IO.DirectoryInfo templateDirectory = new System.IO.DirectoryInfo(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160370789)));
@@ -762,6 +771,11 @@ public sealed class DocumentExporter {
 			}
 		} catch (System.Exception ex) {
 			logger.Error(StringTable.Get(160371614) + ex.Message);
+		} finally {
+			// Closes the manifest when an error ended the reading early.
+			if (reader != null) {
+				reader.Close();
+			}
 		}
 	}
 
@@ -778,6 +792,7 @@ public sealed class DocumentExporter {
 			string templatePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371662));
 			System.IO.StreamReader templateReader = new System.IO.StreamReader(templatePath, System.Text.Encoding.UTF8);
 			template = templateReader.ReadToEnd();
+			templateReader.Close();
 			// The template's placeholders are replaced by the two recovered parts. Both parts must
 			// be set, because Replace with null removes the placeholder.
 			template = template.Replace(StringTable.Get(160371692), firstPart);
@@ -790,7 +805,7 @@ public sealed class DocumentExporter {
 				byte[] bytes = System.Text.Encoding.UTF8.GetBytes(result);
 				// The repaired content is written to a file beside the application. AddToArchive
 				// reads it in place of the extracted content whenever contentFixed is set.
-				System.IO.FileStream fixedStream = new System.IO.FileStream(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371512)), System.IO.FileMode.OpenOrCreate);
+				System.IO.FileStream fixedStream = new System.IO.FileStream(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371512)), System.IO.FileMode.Create);
 				fixedStream.Write(bytes, 0, bytes.Length);
 				fixedStream.Close();
 			} else {
@@ -1486,11 +1501,11 @@ public sealed class DocumentExporter {
 	private void WriteStyledText(bool toRtf, string text, string fontSize, string fontName, string fontWeight, string fontStyle, string align, string decoration, string bullets) {
 		try {	
 			float size = 0;
-			// When no style gives a size, a default value is used. In both branches a fixed suffix
-			// is stripped and the number is parsed with the invariant culture, so a value such as
-			// 12.5 reads the same on any locale. A value that does not parse throws, and this text
-			// is dropped.
-			if (fontSize == null) {  // If style doesn't contain information about TextSize, get this information from paragraph style.
+			// When no style gives a size, or gives it as a percentage, a default value is used. In
+			// both branches a fixed suffix is stripped and the number is parsed with the invariant
+			// culture, so a value such as 12.5 reads the same on any locale. A value that does not
+			// parse throws, and this text is dropped.
+			if (fontSize == null || fontSize.EndsWith("%", System.StringComparison.Ordinal)) {  // If style doesn't contain information about TextSize, get this information from paragraph style.
 				fontSize = StringTable.Get(160374516);
 				fontSize = fontSize.Replace(StringTable.Get(160374273), string.Empty);
 				size = float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture);
@@ -1587,13 +1602,15 @@ public sealed class DocumentExporter {
 	/// <param name="styleName">Style name.</param>
 	/// <param name="path">Path of the image.</param>
 	private void PasteImage(string styleName, string path) {
+		System.Drawing.Image image = null;
 		try {
 			string imageAlign = null;
-			System.Drawing.Image image = System.Drawing.Image.FromFile(path);
+			image = System.Drawing.Image.FromFile(path);
 			// The image is put into the text box through the clipboard. This replaces whatever the
 			// clipboard held and needs the UI thread, which is why it is called through Invoke.
 			System.Windows.Forms.Clipboard.SetImage(image);
-			if (this.styleTable.ContainsKey(styleName)) { // styles
+			// Without a style name there is no alignment to look up.
+			if (styleName != null && this.styleTable.ContainsKey(styleName)) { // styles
 				imageAlign = ((FileRecord)this.styleTable[styleName]).Permissions;
 			}
 			// Alignment changes only for the three known values; otherwise the current alignment
@@ -1608,9 +1625,12 @@ public sealed class DocumentExporter {
 			this.mainForm.logTextBox.Paste();
 			System.Windows.Forms.Clipboard.Clear();
 			this.mainForm.logTextBox.AppendText(System.Environment.NewLine);
-			image.Dispose();
 		} catch (System.Exception ex) {
 			logger.Error(StringTable.Get(160373045) + ex.Message);
+		} finally {
+			if (image != null) {
+				image.Dispose();
+			}
 		}
 	}
 
