@@ -1054,14 +1054,14 @@ public sealed class DocumentExporter {
 			this.mainForm.loadWorker.ReportProgress(3, StringTable.Get(160368985));
 			string styleName = null;
 			string frameName = null;
-			string value1 = null;
-			string value2 = null;
-			string value3 = null;
-			string value4 = null;
-			string value5 = null;
-			string value6 = null;
-			string value7 = null;
-			string value8 = null;
+			string fontSize = null;
+			string fontWeight = null;
+			string fontStyle = null;
+			string fontName = null;
+			string align = null;
+			string decoration = null;
+			string listStyle = null;
+			string imageAlign = null;
 			string parentStyleName = null;
 			string imageRef = null;
 			this.styleTable = new System.Collections.Hashtable();
@@ -1086,21 +1086,21 @@ public sealed class DocumentExporter {
 					}
 					// Property values are reset at every style start so that one style never
 					// inherits values left over from the previous one.
-					value1 = string.Empty;
-					value2 = string.Empty;
-					value3 = string.Empty;
-					value4 = string.Empty;
-					value5 = string.Empty;
-					value6 = string.Empty;
-					value7 = string.Empty;
-					value8 = string.Empty;
+					fontSize = string.Empty;
+					fontWeight = string.Empty;
+					fontStyle = string.Empty;
+					fontName = string.Empty;
+					align = string.Empty;
+					decoration = string.Empty;
+					listStyle = string.Empty;
+					imageAlign = string.Empty;
 				}
 				if (reader.Name == StringTable.Get(160374239) && nodeType == System.Xml.XmlNodeType.EndElement) {
 					// A style record is built only when the style element closes, so it holds
 					// every property gathered from its child elements. Hashtable.Add throws on a
 					// duplicate style name; the exception ends the whole parse, and later styles
 					// are missing.
-					style = new FileRecord(value1, value2, value3, value4, value5, value6, value7, value8, parentStyleName);
+					style = new FileRecord(fontSize, fontWeight, fontStyle, fontName, align, decoration, listStyle, imageAlign, parentStyleName);
 					this.styleTable.Add(styleName, style);
 				}
 				if (reader.Name == StringTable.Get(160374040) || reader.Name == StringTable.Get(160374068) || reader.Name == StringTable.Get(160374107)) {
@@ -1129,27 +1129,27 @@ public sealed class DocumentExporter {
 									// requires changing the other.
 									switch(index) {
 										case 0:
-											value6 = reader.Value;
+											decoration = reader.Value;
 											// Inside the switch, continue moves on to the next
 											// attribute of the for loop, not to the next node.
 											continue;
 										case 1:
-											value2 = reader.Value;
+											fontWeight = reader.Value;
 											continue;
 										case 2:
-											value5 = reader.Value;
+											align = reader.Value;
 											continue;
 										case 3:
-											value4 = reader.Value;
+											fontName = reader.Value;
 											continue;
 										case 4:
-											value3 = reader.Value;
+											fontStyle = reader.Value;
 											continue;
 										case 5:
-											value7 = reader.Value;
+											listStyle = reader.Value;
 											continue;
 										case 6:
-											value8 = reader.Value;
+											imageAlign = reader.Value;
 											continue;
 										default:
 											continue;
@@ -1296,26 +1296,26 @@ public sealed class DocumentExporter {
 									if (this.styleTable.ContainsKey(name)) {
 										noStyle = false;
 										FileRecord style = (FileRecord)this.styleTable[name];
-										if (style.Path != string.Empty) {
-											fontSize = style.Path;
+										if (style.FontSize != string.Empty) {
+											fontSize = style.FontSize;
 										}
-										if (style.Type != string.Empty) {
-											fontWeight = style.Type;
+										if (style.FontWeight != string.Empty) {
+											fontWeight = style.FontWeight;
 										}
-										if (style.Size != string.Empty) {
-											fontStyle = style.Size;
+										if (style.FontStyle != string.Empty) {
+											fontStyle = style.FontStyle;
 										}
-										if (style.Date != string.Empty) {
-											fontName = style.Date;
+										if (style.FontName != string.Empty) {
+											fontName = style.FontName;
 										}
-										if (style.Owner != string.Empty) {
-											align = style.Owner;
+										if (style.Align != string.Empty) {
+											align = style.Align;
 										}
-										if (style.Group != string.Empty) {
-											decoration = style.Group;
+										if (style.Decoration != string.Empty) {
+											decoration = style.Decoration;
 										}
-										if (style.Attributes != string.Empty) {
-											listStyle = style.Attributes;
+										if (style.ListStyle != string.Empty) {
+											listStyle = style.ListStyle;
 										}
 									}
 								}
@@ -1442,26 +1442,26 @@ public sealed class DocumentExporter {
 								if (this.styleTable.ContainsKey(name)) {
 									noStyle = false;
 									FileRecord style = (FileRecord)this.styleTable[name];
-									if (style.Path != string.Empty) {
-										fontSize = style.Path;
+									if (style.FontSize != string.Empty) {
+										fontSize = style.FontSize;
 									}
-									if (style.Type != string.Empty) {
-										fontWeight = style.Type;
+									if (style.FontWeight != string.Empty) {
+										fontWeight = style.FontWeight;
 									}
-									if (style.Size != string.Empty) {
-										fontStyle = style.Size;
+									if (style.FontStyle != string.Empty) {
+										fontStyle = style.FontStyle;
 									}
-									if (style.Date != string.Empty) {
-										fontName = style.Date;
+									if (style.FontName != string.Empty) {
+										fontName = style.FontName;
 									}
-									if (style.Owner != string.Empty) {
-										align = style.Owner;
+									if (style.Align != string.Empty) {
+										align = style.Align;
 									}
-									if (style.Group != string.Empty) {
-										decoration = style.Group;
+									if (style.Decoration != string.Empty) {
+										decoration = style.Decoration;
 									}
-									if (style.Attributes != string.Empty) {
-										listStyle = style.Attributes;
+									if (style.ListStyle != string.Empty) {
+										listStyle = style.ListStyle;
 									}
 								}
 							}
@@ -1611,7 +1611,7 @@ public sealed class DocumentExporter {
 			System.Windows.Forms.Clipboard.SetImage(image);
 			// Without a style name there is no alignment to look up.
 			if (styleName != null && this.styleTable.ContainsKey(styleName)) { // styles
-				imageAlign = ((FileRecord)this.styleTable[styleName]).Permissions;
+				imageAlign = ((FileRecord)this.styleTable[styleName]).ImageAlign;
 			}
 			// Alignment changes only for the three known values; otherwise the current alignment
 			// stays.

@@ -5,63 +5,63 @@ public sealed class FileRecord {
 	/// <summary>
 	/// Constructor.
 	/// </summary>
-	/// <param name="path">Font size.</param>
-	/// <param name="type">Font weight.</param>
-	/// <param name="size">Font style.</param>
-	/// <param name="date">Font name.</param>
-	/// <param name="owner">Text alignment.</param>
-	/// <param name="group">Text decoration.</param>
-	/// <param name="attributes">List style name.</param>
-	/// <param name="permissions">Image alignment.</param>
-	/// <param name="parent">Parent style name, which is not kept.</param>
-	public FileRecord(string path, string type, string size, string date, string owner, string group, string attributes, string permissions, string parent) {
-		this.Path = path;
-		this.Type = type;
-		this.Size = size;
-		this.Date = date;
-		this.Owner = owner;
-		this.Group = group;
-		this.Attributes = attributes;
-		this.Permissions = permissions;
+	/// <param name="fontSize">Font size.</param>
+	/// <param name="fontWeight">Font weight.</param>
+	/// <param name="fontStyle">Font style.</param>
+	/// <param name="fontName">Font name.</param>
+	/// <param name="align">Text alignment.</param>
+	/// <param name="decoration">Text decoration.</param>
+	/// <param name="listStyle">List style name.</param>
+	/// <param name="imageAlign">Image alignment.</param>
+	/// <param name="parentStyleName">Parent style name, which is not kept.</param>
+	public FileRecord(string fontSize, string fontWeight, string fontStyle, string fontName, string align, string decoration, string listStyle, string imageAlign, string parentStyleName) {
+		this.FontSize = fontSize;
+		this.FontWeight = fontWeight;
+		this.FontStyle = fontStyle;
+		this.FontName = fontName;
+		this.Align = align;
+		this.Decoration = decoration;
+		this.ListStyle = listStyle;
+		this.ImageAlign = imageAlign;
 	}
 
 	/// <summary>
 	/// Font size.
 	/// </summary>
-	public string Path { get; private set; }
+	public string FontSize { get; private set; }
 
 	/// <summary>
 	/// Font weight.
 	/// </summary>
-	public string Type { get; private set; }
+	public string FontWeight { get; private set; }
 
 	/// <summary>
 	/// Font style.
 	/// </summary>
-	public string Size { get; private set; }
+	public string FontStyle { get; private set; }
 
 	/// <summary>
 	/// Font name.
 	/// </summary>
-	public string Date { get; private set; }
+	public string FontName { get; private set; }
 
 	/// <summary>
 	/// Text alignment.
 	/// </summary>
-	public string Owner { get; private set; }
+	public string Align { get; private set; }
 
 	/// <summary>
 	/// Text decoration.
 	/// </summary>
-	public string Group { get; private set; }
+	public string Decoration { get; private set; }
 
 	/// <summary>
 	/// List style name.
 	/// </summary>
-	public string Attributes { get; private set; }
+	public string ListStyle { get; private set; }
 
 	/// <summary>
 	/// Image alignment.
 	/// </summary>
-	public string Permissions { get; private set; }
+	public string ImageAlign { get; private set; }
 }
