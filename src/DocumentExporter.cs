@@ -461,7 +461,7 @@ public sealed class DocumentExporter {
 			secondPart = text.Substring(contentStart, contentLength);
 			// The text box belongs to the UI thread, while this code runs on the background
 			// loader, so clearing it has to go through Invoke.
-			this.mainForm.Invoke(new DocumentExporter.ParseHandler(this.ClearText));
+			this.mainForm.Invoke(new DocumentExporter.ClearTextHandler(this.ClearText));
 			this.BuildContent(firstPart, secondPart);
 		} catch (System.Exception ex) {
 			logger.Error(StringTable.Get(160372225) + ex.Message);
@@ -1225,18 +1225,18 @@ public sealed class DocumentExporter {
 						break;
 					} else {
 						if (reader.Name == StringTable.Get(160374736) && nodeType == System.Xml.XmlNodeType.Element) {
-							this.mainForm.Invoke(new DocumentExporter.ImageHandler(this.DisableBullets));
+							this.mainForm.Invoke(new DocumentExporter.DisableBulletsHandler(this.DisableBullets));
 							this.mainForm.Invoke(new DocumentExporter.NewLineHandler(this.AppendNewLine));
 						}
 						if (reader.Name == StringTable.Get(160374763) && reader.IsEmptyElement) {
-							this.mainForm.Invoke(new DocumentExporter.TextLineHandler(this.AppendBlankLine));
+							this.mainForm.Invoke(new DocumentExporter.TabHandler(this.AppendTab));
 						}
 						if (reader.Name == StringTable.Get(160374772) && reader.IsEmptyElement) {
-							this.mainForm.Invoke(new DocumentExporter.RawTextHandler(this.AppendSeparator));
+							this.mainForm.Invoke(new DocumentExporter.SpaceHandler(this.AppendSpace));
 						}
 						if (reader.Name == StringTable.Get(160374714) || reader.Name == StringTable.Get(160374725) || reader.Name == StringTable.Get(160374535) || reader.Name == StringTable.Get(160374551) || reader.Name == StringTable.Get(160374566) || nodeType == System.Xml.XmlNodeType.Text) {
 							if (reader.Name == StringTable.Get(160374714) && reader.IsEmptyElement) {
-								this.mainForm.Invoke(new DocumentExporter.ImageHandler(this.DisableBullets));
+								this.mainForm.Invoke(new DocumentExporter.DisableBulletsHandler(this.DisableBullets));
 								this.mainForm.Invoke(new DocumentExporter.NewLineHandler(this.AppendNewLine));
 							}
 							if (reader.Name == StringTable.Get(160374714) || reader.Name == StringTable.Get(160374725)) {
@@ -1848,14 +1848,14 @@ public sealed class DocumentExporter {
 	/// <summary>
 	/// Write tab.
 	/// </summary>
-	public void AppendBlankLine() {
+	public void AppendTab() {
 		this.mainForm.logTextBox.AppendText(StringTable.Get(160374461));
 	}
 
 	/// <summary>
 	/// Write white space.
 	/// </summary>
-	public void AppendSeparator() {
+	public void AppendSpace() {
 		this.mainForm.logTextBox.AppendText(StringTable.Get(160367779));
 	}
 
@@ -1884,7 +1884,7 @@ public sealed class DocumentExporter {
 	/// <summary>
 	/// Clear the text box.
 	/// </summary>
-	public delegate void ParseHandler();
+	public delegate void ClearTextHandler();
 
 	/// <summary>
 	/// Add an end of line.
@@ -1894,17 +1894,17 @@ public sealed class DocumentExporter {
 	/// <summary>
 	/// Remove bullets.
 	/// </summary>
-	public delegate void ImageHandler();
+	public delegate void DisableBulletsHandler();
 
 	/// <summary>
 	/// Add space.
 	/// </summary>
-	public delegate void RawTextHandler();
+	public delegate void SpaceHandler();
 
 	/// <summary>
 	/// Add tab.
 	/// </summary>
-	public delegate void TextLineHandler();
+	public delegate void TabHandler();
 
 	/// <summary>
 	/// Clear handler.
