@@ -81,9 +81,9 @@ public sealed class DocumentExporter {
 	public Hashtable styleTable;
 
 	/// <summary>
-	/// Hash table with image tag information.
+	/// Hash table with the bullets value of each list style.
 	/// </summary>
-	public Hashtable classTable;
+	public Hashtable listStyleTable;
 
 	/// <summary>
 	/// Whether the temporary directories are deleted after parsing.
@@ -1046,14 +1046,14 @@ public sealed class DocumentExporter {
 	}
 
 	/// <summary>
-	/// Read the styles and frames of the content.
+	/// Read the styles and list styles of the content.
 	/// </summary>
 	/// <param name="content">Content.</param>
 	private void ParseStyles(string content) {
 		try {
 			this.mainForm.loadWorker.ReportProgress(3, StringTable.Get(160368985));
 			string styleName = null;
-			string frameName = null;
+			string listStyleName = null;
 			string fontSize = null;
 			string fontWeight = null;
 			string fontStyle = null;
@@ -1063,15 +1063,15 @@ public sealed class DocumentExporter {
 			string listStyle = null;
 			string imageAlign = null;
 			string parentStyleName = null;
-			string imageRef = null;
+			string bullets = null;
 			this.styleTable = new System.Collections.Hashtable();
-			this.classTable = new System.Collections.Hashtable();
+			this.listStyleTable = new System.Collections.Hashtable();
 			System.IO.StringReader stringReader = new System.IO.StringReader(content);
 			System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(stringReader);
 			reader.XmlResolver = null;
 			while (reader.Read()) { // STATIC PARSE
 				FileRecord style;
-				TextValue frame;
+				TextValue listEntry;
 				System.Xml.XmlNodeType nodeType = reader.NodeType;
 				// Counts index elements on start and end tags alike, since no node type is checked
 				// here.
@@ -1163,20 +1163,20 @@ public sealed class DocumentExporter {
 					}
 				}
 				if (reader.Name == StringTable.Get(160373786) && nodeType == System.Xml.XmlNodeType.Element) {
-					frameName = reader.GetAttribute(StringTable.Get(160374253));
-					// The image reference is reset at each frame start, so a frame without an
-					// image is stored with an empty reference.
-					imageRef = string.Empty;
+					listStyleName = reader.GetAttribute(StringTable.Get(160374253));
+					// The bullets value is reset at each list style start, so a list style without
+					// one is stored with an empty value.
+					bullets = string.Empty;
 				}
 				if (reader.Name == StringTable.Get(160373786) && nodeType == System.Xml.XmlNodeType.EndElement) {
-					frame = new TextValue(imageRef);
-					// Duplicate frame names make Add throw, which ends style parsing in the same
-					// way as duplicate styles.
-					this.classTable.Add(frameName, frame);
+					listEntry = new TextValue(bullets);
+					// Duplicate list style names make Add throw, which ends style parsing in the
+					// same way as duplicate styles.
+					this.listStyleTable.Add(listStyleName, listEntry);
 				}
 				if (reader.Name == StringTable.Get(160373804) || reader.Name == StringTable.Get(160373841)) {
 					if (reader.HasAttributes) {
-						imageRef = reader.GetAttribute(StringTable.Get(160373878));
+						bullets = reader.GetAttribute(StringTable.Get(160373878));
 					}
 				}
 			}
@@ -1322,11 +1322,11 @@ public sealed class DocumentExporter {
 								if (noStyle) { // no style
 									this.mainForm.Invoke(new DocumentExporter.AppendTextHandler(this.WritePlainText), reader.Value); //write plain text
 								} else {
-									// The list style is resolved through the frame table, and its
-									// stored reference value decides whether bullets are shown.
-									if (listStyle != null && this.classTable.Contains(listStyle)) {
-										TextValue frame = (TextValue)this.classTable[listStyle];
-										bullets = frame.Value;
+									// The list style is resolved through the list style table, and
+									// its stored value decides whether bullets are shown.
+									if (listStyle != null && this.listStyleTable.Contains(listStyle)) {
+										TextValue listEntry = (TextValue)this.listStyleTable[listStyle];
+										bullets = listEntry.Value;
 									}
 									this.WriteStyledText(toRtf, reader.Value, fontSize, fontName, fontWeight, fontStyle, align, decoration, bullets);
 								}									
@@ -1468,9 +1468,9 @@ public sealed class DocumentExporter {
 							if (noStyle) { // no style
 								this.WriteRtfPlainText(reader.Value); // write plain text
 							} else {
-								if (listStyle != null && this.classTable.Contains(listStyle)) {
-									TextValue frame = (TextValue)this.classTable[listStyle];
-									bullets = frame.Value;
+								if (listStyle != null && this.listStyleTable.Contains(listStyle)) {
+									TextValue listEntry = (TextValue)this.listStyleTable[listStyle];
+									bullets = listEntry.Value;
 								}									
 								this.WriteStyledText(toRtf, reader.Value, fontSize, fontName, fontWeight, fontStyle, align, decoration, bullets);
 							}                                
