@@ -13,12 +13,12 @@ public sealed class ArchiveInfo {
 	public string Author { get; set; }
 
 	/// <summary>
-	/// Title.
+	/// Name of the odt file.
 	/// </summary>
-	public string Title { get; set; }
+	public string FileName { get; set; }
 
 	/// <summary>
-	/// Version.
+	/// Number of recovered images.
 	/// </summary>
-	public string Version { get; set; }
+	public string RecoveredImages { get; set; }
 }

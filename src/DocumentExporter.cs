@@ -819,8 +819,8 @@ public sealed class DocumentExporter {
 			this.xmlDocument.LoadXml(result);
 			this.ParseStyles(result);
 			this.recoveredContent = result;
-			this.archiveInfo.Title = this.GetFileName(this.sourcePath);//odt file name
-			this.archiveInfo.Version = this.recoveredImages.ToString();//total images
+			this.archiveInfo.FileName = this.GetFileName(this.sourcePath);
+			this.archiveInfo.RecoveredImages = this.recoveredImages.ToString();
 			this.mainForm.loadWorker.ReportProgress(4, StringTable.Get(160368997));
 		} catch (System.Exception ex) {
 			logger.Error(StringTable.Get(160371537) + ex.Message);
@@ -1189,7 +1189,7 @@ public sealed class DocumentExporter {
 	/// <summary>
 	/// Static parse of the recovered content into the text box.
 	/// </summary>
-	public void GenerateRtf() {
+	public void ShowContent() {
 		try {
 			string fontSize = null;
 			string fontWeight = null;

@@ -103,7 +103,7 @@ public sealed class MainForm : Form {
 	private void LoadWorkerDoWork(object sender, DoWorkEventArgs e) {
 		this.exporter.ConvertDocument((string)e.Argument);
 		this.exporter.WriteRtfDocument(Path.Combine(Application.StartupPath, StringTable.Get(160370100)));
-		this.exporter.GenerateRtf();
+		this.exporter.ShowContent();
 	}
 
 	/// <summary>
