@@ -437,12 +437,10 @@ public sealed class DocumentExporter {
 			byte[] buffer = new byte[stream.Length];
 			stream.Read(buffer, 0, buffer.Length);
 			stream.Close();
-			System.Text.Encoding encoding = System.Text.Encoding.UTF8;
-			string text = encoding.GetString(buffer);
+			string text = System.Text.Encoding.UTF8.GetString(buffer);
 			string firstPart = null;
 			string secondPart = null;
-			int start = 0;
-			start = text.IndexOf(StringTable.Get(160372383));
+			int start = text.IndexOf(StringTable.Get(160372383));
 			// The first part starts a fixed 22 characters after the position where the opening
 			// marker is found. If the marker is missing, IndexOf returns -1 and the start becomes
 			// 21. If the end lies before the start, Substring throws, the error is logged and
@@ -726,8 +724,7 @@ public sealed class DocumentExporter {
 						styleFiles.Add(reader.GetAttribute(StringTable.Get(160371765)));
 					}
 					if (reader.GetAttribute(StringTable.Get(160371918)) == StringTable.Get(160372694)) {
-						string imagePath = null;
-						imagePath = reader.GetAttribute(StringTable.Get(160371765));
+						string imagePath = reader.GetAttribute(StringTable.Get(160371765));
 						// The prefix is removed so that the name can be compared with file names
 						// inside the pictures folder.
 						imagePath = imagePath.Replace(StringTable.Get(160370815), string.Empty);
@@ -747,8 +744,7 @@ public sealed class DocumentExporter {
 			foreach (string imageFile in imageFiles) {
 				found = this.CheckPicture(odtDirectoryInfo, imageFile);
 				if (!found) {
-					string placeholderPath = null;
-					placeholderPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371082));
+					string placeholderPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371082));
 					// The placeholder is counted as a recovered image even when the copy is
 					// skipped.
 					this.recoveredImages++;
@@ -838,7 +834,6 @@ public sealed class DocumentExporter {
 			XmlDocument document = new XmlDocument();
 			document.XmlResolver = null;
 			document.LoadXml(content);
-			malformed = false;
 		} catch {
 			malformed = true;
 		}
@@ -856,7 +851,6 @@ public sealed class DocumentExporter {
 			XmlDocument document = new XmlDocument();
 			document.XmlResolver = null;
 			document.Load(path);
-			malformed = false;
 		} catch {
 			malformed = true;
 		}
@@ -893,16 +887,14 @@ public sealed class DocumentExporter {
 	private void AddToArchive(System.IO.DirectoryInfo directory) {
 		try {
 			foreach (System.IO.FileInfo file in directory.GetFiles()) {
-				string relativePath = null;
-				relativePath = this.GetRelativePath(file.FullName);
+				string relativePath = this.GetRelativePath(file.FullName);
 				ZipEntry entry = new ZipEntry(relativePath);
 				zipStream.PutNextEntry(entry);
 				// The content entry is matched by its relative name. When content was repaired,
 				// its bytes come from the repaired copy instead of the extracted file.
 				if (relativePath == StringTable.Get(160369311)) {
 					if (contentFixed) {
-						string fixedPath = null;
-						fixedPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371414));
+						string fixedPath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371414));
 						System.IO.FileStream fixedStream = new System.IO.FileStream(fixedPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 						byte[] fixedData = new byte[fixedStream.Length];
 						fixedStream.Read(fixedData, 0, fixedData.Length);
@@ -924,8 +916,7 @@ public sealed class DocumentExporter {
 				}
 			}
 			foreach (System.IO.DirectoryInfo subDirectory in directory.GetDirectories()) {
-				string directoryPath = null;
-				directoryPath = this.GetRelativePath(subDirectory.FullName);
+				string directoryPath = this.GetRelativePath(subDirectory.FullName);
 				// Folder entries end with a separator so that zip readers create them as
 				// directories.
 				ZipEntry directoryEntry = new ZipEntry(directoryPath + StringTable.Get(160369353));
@@ -945,8 +936,7 @@ public sealed class DocumentExporter {
 	private string GetFileName(string path) {
 		string fileName = string.Empty;
 		try {
-			int index = 0;
-			index = path.LastIndexOf('\\');
+			int index = path.LastIndexOf('\\');
 			// Without a backslash, LastIndexOf returns -1 and the whole path is used as the name.
 			fileName = path.Substring(index + 1, path.Length - (index + 1));
 		} catch (System.Exception ex) {
@@ -998,9 +988,7 @@ public sealed class DocumentExporter {
 						if (expected == closing) {	//if the tag is the one on top of the stack
 							tagStack.Pop();
 						} else {	//fix
-							string missing = null;
-							missing = expected;
-							missing = missing.Insert(1, StringTable.Get(160369353));
+							string missing = expected.Insert(1, StringTable.Get(160369353));
 							// A closing tag that does not match the top of the stack is treated as
 							// proof that the expected element was left open, so its closing tag is
 							// inserted just before the current one. Only one element is closed per
@@ -1264,20 +1252,15 @@ public sealed class DocumentExporter {
 									styleNames.Add(styleName);
 								}									
 								if (reader.Name == StringTable.Get(160374566)) { // Get image
-									bool brokenImage = false;
-									string imagePath = string.Empty;
 									imageHref = reader.GetAttribute(StringTable.Get(160374607));
-									imagePath = System.IO.Path.Combine(this.odtDirectory, imageHref);
+									string imagePath = System.IO.Path.Combine(this.odtDirectory, imageHref);
 									// An image reference that points outside the ODT directory or
 									// to a missing file is replaced by the placeholder image. The
 									// placeholder is then decoded like any other image.
 									if (!this.IsWithinDirectory(this.odtDirectory, imagePath) || !System.IO.File.Exists(imagePath)) {	
-										imagePath = string.Empty;
 										imagePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371082));
 									}	
-									brokenImage = this.IsBrokenImage(imagePath); // check if the image is correct (not broken).
-									if (brokenImage) {
-										imagePath = string.Empty;
+									if (this.IsBrokenImage(imagePath)) {
 										imagePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371082));
 									}
 									// The numbering value taken from the last list element is
@@ -1420,17 +1403,12 @@ public sealed class DocumentExporter {
 								styleNames.Add(styleName);
 							}
 							if (reader.Name == StringTable.Get(160374566)) { // Get image                           
-								bool brokenImage = false;
-								string imagePath = string.Empty;
 								imageHref = reader.GetAttribute(StringTable.Get(160374607));
-								imagePath = System.IO.Path.Combine(this.odtDirectory, imageHref);
+								string imagePath = System.IO.Path.Combine(this.odtDirectory, imageHref);
 								if (!this.IsWithinDirectory(this.odtDirectory, imagePath) || !System.IO.File.Exists(imagePath)) {	
-									imagePath = string.Empty;
 									imagePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371082));
 								}									
-								brokenImage = this.IsBrokenImage(imagePath); // check if the image is correct (not broken).
-								if (brokenImage) {
-									imagePath = string.Empty;
+								if (this.IsBrokenImage(imagePath)) {
 									imagePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, StringTable.Get(160371082));
 								}									
 								this.WriteRtfImage(imagePath); // Write image                                     
@@ -1660,7 +1638,6 @@ public sealed class DocumentExporter {
 			// An image counts as broken when GDI+ cannot decode it, which includes a missing file
 			// or an empty path.
 			System.Drawing.Image image = System.Drawing.Image.FromFile(path);
-			broken = false;
 			image.Dispose();
 		} catch {
 			broken = true;
